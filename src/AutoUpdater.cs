@@ -1,0 +1,71 @@
+using System;
+using System.Net;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+public class AutoUpdater
+{
+    // URLs to check the latest version and download the .exe
+    private static string serverVersionFileUrl = "https://raw.githubusercontent.com/example-user/MyAutoUpdateApp/main/version.txt";  // Version file hosted on GitHub
+    private static string serverExeUrl = "https://github.com/example-user/MyAutoUpdateApp/releases/latest/download/update.exe";  // Latest .exe file URL
+    private static string currentExePath = Application.ExecutablePath;  // Path to the current .exe
+
+    // This method checks for updates and compares versions
+    public static void CheckForUpdates()
+    {
+        // Fetch the latest version from the server
+        string latestVersion = GetLatestVersion();
+        string currentVersion = GetCurrentVersion();
+
+        // Compare versions
+        if (latestVersion != currentVersion)
+        {
+            DialogResult result = MessageBox.Show("New version is available. Do you want to update?", "Update Available", MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
+            {
+                // Download and update the .exe file
+                DownloadAndUpdateExe();
+            }
+        }
+        else
+        {
+            MessageBox.Show("Your app is up to date.");
+        }
+    }
+
+    // Fetch the latest version from the server
+    private static string GetLatestVersion()
+    {
+        using (WebClient client = new WebClient())
+        {
+            return client.DownloadString(serverVersionFileUrl).Trim();
+        }
+    }
+
+    // Get the current version from the application (assembly)
+    private static string GetCurrentVersion()
+    {
+        Assembly assembly = Assembly.GetExecutingAssembly();
+        Version version = assembly.GetName().Version;
+        return version.ToString();
+    }
+
+    // Download the new .exe from the server and replace the current .exe
+    private static void DownloadAndUpdateExe()
+    {
+        using (WebClient client = new WebClient())
+        {
+            // Download the latest .exe
+            string tempExePath = Path.Combine(Path.GetTempPath(), "latest.exe");
+            client.DownloadFile(serverExeUrl, tempExePath);
+
+            // Replace the current .exe with the downloaded one
+            File.Replace(tempExePath, currentExePath, null);  // Replace the existing .exe
+
+            // Show a message and restart the app
+            MessageBox.Show("Update completed successfully. Restarting the app.");
+            Application.Restart();
+        }
+    }
+}
