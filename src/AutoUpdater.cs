@@ -7,8 +7,8 @@ using System.Windows.Forms;
 public class AutoUpdater
 {
     // URLs to check the latest version and download the .exe
-    private static string serverVersionFileUrl = "https://raw.githubusercontent.com/example-user/MyAutoUpdateApp/main/version.txt";  // Version file hosted on GitHub
-    private static string serverExeUrl = "https://github.com/example-user/MyAutoUpdateApp/releases/latest/download/update.exe";  // Latest .exe file URL
+    private static string serverVersionFileUrl = Environment.GetEnvironmentVariable("SERVER_VERSION_FILE_URL") ?? "https://raw.githubusercontent.com/example-user/MyAutoUpdateApp/main/version.txt";  // Version file hosted on GitHub
+    private static string serverExeUrl = Environment.GetEnvironmentVariable("SERVER_EXE_URL") ?? "https://github.com/example-user/MyAutoUpdateApp/releases/latest/download/update.exe";  // Latest .exe file URL
     private static string currentExePath = Application.ExecutablePath;  // Path to the current .exe
 
     // This method checks for updates and compares versions
