@@ -19,7 +19,7 @@ public class AutoUpdater
         string currentVersion = GetCurrentVersion();
 
         // Compare versions
-        if (latestVersion != currentVersion)
+        if (new Version(latestVersion) > new Version(currentVersion))
         {
             DialogResult result = MessageBox.Show("New version is available. Do you want to update?", "Update Available", MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
