@@ -61,7 +61,11 @@ public class AutoUpdater
             client.DownloadFile(serverExeUrl, tempExePath);
 
             // Replace the current .exe with the downloaded one
-            File.Replace(tempExePath, currentExePath, null);  // Replace the existing .exe
+            // The running .exe is locked but can be renamed, and the temp folder may be on another volume
+            string oldExePath = currentExePath + ".old";
+            File.Delete(oldExePath);
+            File.Move(currentExePath, oldExePath);
+            File.Move(tempExePath, currentExePath);
 
             // Show a message and restart the app
             MessageBox.Show("Update completed successfully. Restarting the app.");
